@@ -26,7 +26,7 @@ namespace Sitecore.PrintStudio.InDesignProcessingService
             {
                 // A Thread that has stopped or never started cannot be started again, so a fresh
                 // one is created each time; every run reuses the same Utilities instance.
-                this.runningThread = new System.Threading.Thread(new System.Threading.ThreadStart(this.useUtilities.Run));
+                this.runningThread = new System.Threading.Thread(this.useUtilities.Run);
                 this.runningThread.Start();
             }
             Logger.FileLogger.Logger.WriteCatchToFile("InDesignProcessingService started");
